@@ -844,8 +844,8 @@ namespace BioShakeControlTool
             // Important data d get lower priority and is reinserted in the queue
             if (d.Priority > 1)
             {
-                // Lowering the priority lets other queued work go before the failed request
-                // instead of retrying the same command straight away.
+                // The smallest priority is dequeued first, so the lowered value moves the
+                // failed request ahead of the other queued work and it is retried soon.
                 d.Priority--;
             }
             Monitor.Enter(q);
@@ -890,7 +890,7 @@ namespace BioShakeControlTool
         /// <param name="target">Control that might require invoking</param>
         /// <param name="methodToInvoke">action to preform on control thread if so.</param>
         /// see http://msdn.microsoft.com/en-US/library/ms171728.aspx
-        public static void InvokeIfRequired(Control target, Delegate methodToInvoke)
+        public static void InvokeIfRequired(Control target, MethodInvoker methodToInvoke)
         {
             // Invoke is synchronous: the worker waits until the UI thread has run the delegate, so
             // each UI update finishes before the next serial command is sent.
