@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Threading;
 using Xunit;
 
 namespace BioShakeControlTool.Tests
@@ -26,6 +27,38 @@ namespace BioShakeControlTool.Tests
 		{
 			string expected = "Version: " + Properties.Resources.MainProgramVersion + "." + Properties.Resources.SubProgramVersion + "." + Properties.Resources.ReleaseProgramVersion + " " + Properties.Resources.ReleaseState;
 			Assert.Equal(expected, run("-V").Trim());
+		}
+
+		[Fact]
+		public void HelpSwitchShowsTheHelpDialogAndNoMainWindow()
+		{
+			ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + typeof(MainWindow).Assembly.Location + "\" /? /C");
+			start.UseShellExecute = false;
+			using (Process process = Process.Start(start))
+			{
+				try
+				{
+					string windows = "";
+					for (int i = 0; i < 100 && !windows.Contains("BIOSHAKE CONTROL - Help"); i++)
+					{
+						Thread.Sleep(200);
+						ProcessStartInfo list = new ProcessStartInfo("xwininfo", "-root -tree");
+						list.UseShellExecute = false;
+						list.RedirectStandardOutput = true;
+						using (Process lister = Process.Start(list))
+						{
+							windows = lister.StandardOutput.ReadToEnd();
+							lister.WaitForExit();
+						}
+					}
+					Assert.Contains("BIOSHAKE CONTROL - Help", windows);
+					Assert.DoesNotContain("BioShake Control Tool", windows);
+				}
+				finally
+				{
+					process.Kill();
+				}
+			}
 		}
 
 		[Fact]
