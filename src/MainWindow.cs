@@ -128,6 +128,7 @@ namespace BioShakeControlTool {
 		    loggingResponseColumn.DataPropertyName = "Response";
 		    loggingDataGridView.Columns.Add(loggingResponseColumn);
 			loggingDataGridView.AlternatingRowsDefaultCellStyle.BackColor = Color.FromArgb(230, 240, 250);
+			loggingBindingSource.DataSource = typeof(LoggingDataItem);
 			loggingDataGridView.DataSource = loggingBindingSource;
 			
 			temperatureUnitGroupBox.Visible = false;
@@ -1068,6 +1069,7 @@ namespace BioShakeControlTool {
 			PriorityQueueData priorityQueueData02 = new PriorityQueueData();
 			PriorityQueueData priorityQueueData03 = new PriorityQueueData();
 			PriorityQueueData priorityQueueData04 = new PriorityQueueData();
+			PriorityQueueData priorityQueueData05 = new PriorityQueueData();
 			priorityQueueData01.Priority = 9;
 			priorityQueueData01.Request = DaisyChainCommand_Global_Shake_ActualSpeed;
 			priorityQueueData02.Priority = 9;
@@ -1076,12 +1078,15 @@ namespace BioShakeControlTool {
 			priorityQueueData03.Request = DaisyChainCommand_Global_Shake_RemainingTime;
 			priorityQueueData04.Priority = 9;
 			priorityQueueData04.Request = DaisyChainCommand_Global_Elm_State;
+			priorityQueueData05.Priority = 9;
+			priorityQueueData05.Request = DaisyChainCommand_Global_Temp_ActualTemp;
 			
 			Monitor.Enter(communicationQueue);
 			communicationQueue.Enqueue(priorityQueueData01);
 			communicationQueue.Enqueue(priorityQueueData02);
 			communicationQueue.Enqueue(priorityQueueData03);
 			communicationQueue.Enqueue(priorityQueueData04);
+			communicationQueue.Enqueue(priorityQueueData05);
 			Monitor.Exit(communicationQueue);
 		}
 		

@@ -77,6 +77,7 @@ namespace BioShakeControlTool.Tests
 				session.type("globalTemperatureTextBox", "37");
 				session.click("globalTemperatureButton");
 				session.waitFor(() => session.row(1).TempButton.Text == "off" && session.row(2).TempButton.Text == "off", "both devices to heat");
+				session.waitFor(() => session.row(1).TempActualLabel.Text == "37.0" && session.row(2).TempActualLabel.Text == "37.0", "the polled temperatures");
 				session.waitFor(() => session.text("globalTemperatureButton") == "off", "the global button to offer off");
 
 				session.click("globalTemperatureButton");

@@ -40,6 +40,11 @@ namespace BioShakeControlTool.Tests
 				session.waitFor(() => session.log().Any(item => item.Request == "@2getShakeTargetSpeed" && item.Response == ",800"), "the command to device 2 in the log");
 				// Polling is not logged while logging is off.
 				Assert.Equal(2, session.log().Length);
+				// The grid shows the log in its cells.
+				DataGridViewCellCollection cells = session.ui(() => ((DataGridView) session.find("loggingDataGridView")).Rows[1].Cells);
+				Assert.NotEmpty(session.ui(() => (string) cells["Timestamp"].FormattedValue));
+				Assert.Equal("@2getShakeTargetSpeed", session.ui(() => cells["Request"].FormattedValue));
+				Assert.Equal(",800", session.ui(() => cells["Response"].FormattedValue));
 			}
 		}
 
