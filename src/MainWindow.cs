@@ -1858,14 +1858,14 @@ namespace BioShakeControlTool {
 			PriorityQueueData priorityQueueData01 = new PriorityQueueData();
 			
 			request.Append("@");
-			// "@0" goes to all devices. Otherwise the spinner value is appended as decimal digits.
-			// Example: device 2 with "getSerial" gives "@2getSerial". The spinner's maximum is the
-			// device count set at discovery.
+			// "@0" goes to all devices. Otherwise the spinner value is appended as the device's
+			// address. Example: device 11 with "getSerial" gives "@BgetSerial". The spinner's
+			// maximum is the device count set at discovery.
 			if(manualControlCheckBox.Checked) {
 				request.Append("0");
 			}
 			else {
-				request.Append(manualControlNumericUpDown.Value);
+				request.Append(NumberAddressConverter.numberToAddress((int) manualControlNumericUpDown.Value));
 			}
 			
 			request.Append(manualControlComboBox.Text);
