@@ -171,8 +171,8 @@ namespace BioShakeControlTool
                                     // State 3 resets the shake button to "start" with the default
                                     // colour. The button is enabled only when the element button
                                     // does not read "lock". Any other state marks the device as
-                                    // shaking: the button turns orange-red and the element button
-                                    // is disabled, so the element cannot be moved while shaking.
+                                    // shaking: the button reads "stop" in orange-red and the element
+                                    // button is disabled, so the element cannot be moved while shaking.
                                     if (value == 3) {
                                         if (((SingleTableItemData)singleTableElements[shakerNumber]).ElmButton.Text.Equals("lock")) {
                                             ((SingleTableItemData)singleTableElements[shakerNumber]).ShakeButton.Enabled = false;
@@ -184,6 +184,7 @@ namespace BioShakeControlTool
                                     } else {
                                         ((SingleTableItemData)singleTableElements[shakerNumber]).ShakeButton.Enabled = true;
                                         ((SingleTableItemData)singleTableElements[shakerNumber]).ShakeButton.BackColor = Color.OrangeRed;
+                                        ((SingleTableItemData)singleTableElements[shakerNumber]).ShakeButton.Text = "stop";
                                         ((SingleTableItemData)singleTableElements[shakerNumber]).ElmButton.Enabled = false;
                                     }
                                 };

@@ -23,28 +23,39 @@ namespace BioShakeControlTool.Tests
 		[Fact]
 		public void ManualCommandsReachTheLogWithTheirReplies()
 		{
-			using (ChainSession session = new ChainSession("2"))
+			using (ChainSession session = new ChainSession("12"))
 			{
-				session.open(2);
+				session.open(12);
 				selectCommand(session, "setShakeTargetSpeed");
 				Assert.True(session.ui(() => session.find("manualControlTextBox").Enabled));
 				session.ui(() => session.find("manualControlTextBox").Text = "800");
 				session.click("manualControlButton");
-				session.waitFor(() => session.log().Any(item => item.Request == "@0setShakeTargetSpeed800" && item.Response == "@0setShakeTargetSpeed800,@1,@2"), "the command to all devices in the log");
+				session.waitFor(() => session.log().Any(item => item.Request == "@0setShakeTargetSpeed800" && item.Response == "@0setShakeTargetSpeed800,@1,@2,@3,@4,@5,@6,@7,@8,@9,@A,@B,@C"), "the command to all devices in the log");
 
-				selectCommand(session, "getShakeTargetSpeed");
-				Assert.False(session.ui(() => session.find("manualControlTextBox").Enabled));
+				// A typed command, to device 11 at its letter address.
+				selectCommand(session, "");
+				session.ui(() => session.find("manualControlTextBox").Text = "getSerial");
 				session.ui(() => ((CheckBox) session.find("manualControlCheckBox")).Checked = false);
-				session.ui(() => ((NumericUpDown) session.find("manualControlNumericUpDown")).Value = 2);
+				session.ui(() => ((NumericUpDown) session.find("manualControlNumericUpDown")).Value = 11);
 				session.click("manualControlButton");
-				session.waitFor(() => session.log().Any(item => item.Request == "@2getShakeTargetSpeed" && item.Response == ",800"), "the command to device 2 in the log");
+				session.waitFor(() => session.log().Any(item => item.Request == "@BgetSerial" && item.Response == ",SIM1011"), "the command to device 11 in the log");
 				// Polling is not logged while logging is off.
 				Assert.Equal(2, session.log().Length);
 				// The grid shows the log in its cells.
 				DataGridViewCellCollection cells = session.ui(() => ((DataGridView) session.find("loggingDataGridView")).Rows[1].Cells);
 				Assert.NotEmpty(session.ui(() => (string) cells["Timestamp"].FormattedValue));
-				Assert.Equal("@2getShakeTargetSpeed", session.ui(() => cells["Request"].FormattedValue));
-				Assert.Equal(",800", session.ui(() => cells["Response"].FormattedValue));
+				Assert.Equal("@BgetSerial", session.ui(() => cells["Request"].FormattedValue));
+				Assert.Equal(",SIM1011", session.ui(() => cells["Response"].FormattedValue));
+
+				// Shaking started by a manual command: the poll shows stop and keeps ELM disabled.
+				selectCommand(session, "shakeOn");
+				Assert.False(session.ui(() => session.find("manualControlTextBox").Enabled));
+				session.ui(() => ((CheckBox) session.find("manualControlCheckBox")).Checked = true);
+				session.click("manualControlButton");
+				session.waitFor(() => Enumerable.Range(1, 12).All(no => session.row(no).ShakeButton.Text == "stop") && session.text("globalShakeButton") == "stop", "every row and the global button to offer stop");
+				session.ui(() => ((CheckBox) session.find("loggingOnOffCheckBox")).Checked = true);
+				session.waitFor(() => session.log().Any(item => item.Request == MainWindow.DaisyChainCommand_Global_Elm_State), "an ELM poll in the log");
+				Assert.True(session.ui(() => Enumerable.Range(1, 12).All(no => !session.row(no).ElmButton.Enabled)));
 			}
 		}
 
