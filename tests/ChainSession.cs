@@ -129,12 +129,13 @@ namespace BioShakeControlTool.Tests
 		}
 
 		/// <summary>
-		/// Clicks "open" and waits until the rows are built and the polling runs.
+		/// Clicks "open" and waits until the rows are built, the polling runs and the init dialog
+		/// is gone: the worker thread is started just before the dialog closes.
 		/// </summary>
 		public void open(int quantity)
 		{
 			click("GlobalSerialPortButton");
-			waitFor(() => Window.isTimer1Enable() && ((Hashtable) field("singleTableElements")).Count == quantity, quantity + " device rows");
+			waitFor(() => Window.isTimer1Enable() && ((Hashtable) field("singleTableElements")).Count == quantity && field("initDialog") == null, quantity + " device rows");
 		}
 
 		/// <summary>
@@ -176,11 +177,12 @@ namespace BioShakeControlTool.Tests
 		}
 
 		/// <summary>
-		/// Closes the window once it takes input again: a disabled form ignores Close.
+		/// Closes the window once it takes input again and the init dialog is gone: a disabled
+		/// form ignores Close, and the dialog thread's last step invokes on the window.
 		/// </summary>
 		public void closeWindow()
 		{
-			waitFor(() => Window.Enabled, "the window to be enabled");
+			waitFor(() => Window.Enabled && field("initDialog") == null, "the window to be enabled and the init dialog gone");
 			ui(() => Window.Close());
 			Assert.True(_uiThread.Join(20000), "the window did not close");
 		}

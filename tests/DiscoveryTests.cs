@@ -83,7 +83,7 @@ namespace BioShakeControlTool.Tests
 				session.waitFor(() => session.row(1).ShakeActualSpeedLabel.Text == "500", "device 1 to shake");
 
 				session.click("GlobalSerialPortButton");
-				session.waitFor(() => session.text("GlobalSerialPortButton") == "open", "the port to close");
+				session.waitFor(() => session.text("GlobalSerialPortButton") == "open" && session.field("initDialog") == null, "the port to close and the init dialog to go");
 				Assert.Empty((Hashtable) session.field("singleTableElements"));
 				Assert.Equal(2, session.ui(() => ((TableLayoutPanel) session.find("tableLayoutPanel1")).RowCount));
 				Assert.Equal("-", session.text("GlobalQuantityLabel"));
