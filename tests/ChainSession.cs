@@ -140,7 +140,8 @@ namespace BioShakeControlTool.Tests
 
 		/// <summary>
 		/// Waits for an open form whose type name contains the given name, closes it and returns
-		/// its title and the texts of its controls, a line each.
+		/// its title and the texts of its controls, a line each, once its modal loop has ended: a
+		/// window closed while that loop runs stays open.
 		/// </summary>
 		public string closeDialog(string typeName)
 		{
@@ -156,7 +157,7 @@ namespace BioShakeControlTool.Tests
 				}
 				return dialog != null;
 			}, "a dialog " + typeName);
-			return ui(() =>
+			string closed = ui(() =>
 			{
 				string texts = dialog.Text;
 				foreach (Control control in dialog.Controls)
@@ -166,6 +167,8 @@ namespace BioShakeControlTool.Tests
 				dialog.Close();
 				return texts;
 			});
+			waitFor(() => !dialog.Modal, "the dialog " + typeName + " to end");
+			return closed;
 		}
 
 		/// <summary>
