@@ -182,13 +182,17 @@ namespace BioShakeControlTool {
 			try {
 				serial.Open();
 			} catch (Exception e) {
-				// On failure serial keeps the unopened SerialPort object. waitInit only reopens
-				// while serial is null.
-				MessageBox.Show(this, "Can not open the serial port: " + port);
-				
-				// GUI 
-				globalElmButton.Enabled = true;
-				SerialPortsComboBox.Enabled = true;
+				// On failure serial is nulled again: waitInit only opens while serial is null.
+				serial = null;
+				// This runs on the init thread, so the message and the buttons go through the UI
+				// thread.
+				SerialCommunicationWorker.InvokeIfRequired(this, delegate {
+					MessageBox.Show(this, "Can not open the serial port: " + port);
+					
+					// GUI 
+					globalElmButton.Enabled = false;
+					SerialPortsComboBox.Enabled = true;
+				});
 				return false;
 			    // GUI_END
 			}
@@ -1591,6 +1595,12 @@ namespace BioShakeControlTool {
 		/// is torn down.
 		/// </summary>
 		private void waitInit(object port) {
+			// Waits until the dialog thread shows the dialog: a message shown or a Close sent
+			// before that would leave the dialog open for good.
+			while(initDialog == null || !initDialog.Visible) {
+				Thread.Sleep(100);
+			}
+			
 			if(serial == null) {
 				if(port is string && openSerialPort((string) port)) {
 				    if(initDialog != null) {

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -66,6 +67,12 @@ namespace BioShakeControlTool.Tests
 			}
 			using (ChainSession session = new ChainSession("0"))
 			{
+				// A port that fails to open once opens on the next click.
+				File.Move(session.Link, session.Link + "-away");
+				session.click("GlobalSerialPortButton");
+				// "Can not open the serial port" has no title, only its OK button.
+				Assert.Equal("\nOK", session.closeDialog("MessageBox"));
+				File.Move(session.Link + "-away", session.Link);
 				session.click("GlobalSerialPortButton");
 				Assert.StartsWith("Warning", session.closeDialog("MessageBox"));
 				session.waitFor(() => session.field("serial") == null, "the port to be closed");
