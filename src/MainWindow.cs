@@ -639,7 +639,11 @@ namespace BioShakeControlTool {
 				flowLayoutPanel2.Controls.Add(((SingleTableItemData) singleTableElements[key]).ShakeButton);
 				flowLayoutPanel2.Controls.Add(panel1);
 				flowLayoutPanel2.Controls.Add(((SingleTableItemData) singleTableElements[key]).ShakeRemainingTimeLabel);
-				flowLayoutPanel2.Controls.Add(panel1);
+				// A control is added once only, so the second spacer is a panel of its own.
+				System.Windows.Forms.Panel panel3 = new System.Windows.Forms.Panel();
+				panel3.Margin = new System.Windows.Forms.Padding(0);
+				panel3.Size = new System.Drawing.Size(3, 13);
+				flowLayoutPanel2.Controls.Add(panel3);
 				flowLayoutPanel2.Controls.Add(((SingleTableItemData) singleTableElements[key]).ShakeActualSpeedLabel);
 				flowLayoutPanel2.FlowDirection = System.Windows.Forms.FlowDirection.RightToLeft;
 				flowLayoutPanel2.Location = new System.Drawing.Point(586, 35);
@@ -1169,7 +1173,7 @@ namespace BioShakeControlTool {
 				// GUI
 				foreach (DictionaryEntry singleTableElement in singleTableElements) {
 					if(((SingleTableItemData) singleTableElement.Value).SupportedShakeFunction) {
-						if((((SingleTableItemData) singleTableElement.Value).ShakeButton.Enabled = true) == true) {
+						if(((SingleTableItemData) singleTableElement.Value).ShakeButton.Enabled) {
 						    ((SingleTableItemData) singleTableElement.Value).ShakeButton.Text = GUI_Stop;
 					    }
 				    }
@@ -1247,7 +1251,7 @@ namespace BioShakeControlTool {
 				// GUI
 				foreach (DictionaryEntry singleTableElement in singleTableElements) {
 					if(((SingleTableItemData) singleTableElement.Value).SupportedTempFunction) {
-						if((((SingleTableItemData) singleTableElement.Value).TempButton.Enabled = true) == true) {
+						if(((SingleTableItemData) singleTableElement.Value).TempButton.Enabled) {
 							((SingleTableItemData) singleTableElement.Value).TempButton.Text = GUI_Off;
 							((SingleTableItemData) singleTableElement.Value).TempButton.BackColor = Color.OrangeRed;
 						}
@@ -1857,6 +1861,7 @@ namespace BioShakeControlTool {
 			Bitmap bitmap = new Bitmap(loggingDataGridView.Width, loggingDataGridView.Height);
 			loggingDataGridView.DrawToBitmap(bitmap, new Rectangle(0, 0, loggingDataGridView.Width, loggingDataGridView.Height));
 			e.Graphics.DrawImage(bitmap, 0, 0);
+			bitmap.Dispose();
 		}
 		
 		private void loggingOnOffCheckBox_CheckedChanged(object sender, EventArgs e) {
