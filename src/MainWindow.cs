@@ -25,7 +25,7 @@ namespace BioShakeControlTool {
 		/// </summary>
 		private System.Collections.Hashtable singleTableElements;
 		
-		private const string SingleShakeIstLabel = "SingleShakeIstLabel";
+		private const string SingleShakeIstLabelName = "SingleShakeIstLabel";
 		private const string SingleElmButtonName = "SingleElmButton";
 		private const string SingleShakeButtonName = "SingleShakeButton";
 		private const string SingleTempButtonName = "SingleTempButton";
@@ -406,7 +406,7 @@ namespace BioShakeControlTool {
 				singleTableItemData.SpeedTextBox = new System.Windows.Forms.TextBox();
 				singleTableItemData.SpeedTextBox.Anchor = System.Windows.Forms.AnchorStyles.None;
 				singleTableItemData.SpeedTextBox.Location = new System.Drawing.Point(256, 41);
-				singleTableItemData.SpeedTextBox.Name = "" + SingleSpeedTextBoxName + i;
+				singleTableItemData.SpeedTextBox.Name = SingleSpeedTextBoxName + i;
 				singleTableItemData.SpeedTextBox.Size = new System.Drawing.Size(50, 20);
 				singleTableItemData.SpeedTextBox.TabIndex = 12;
 				singleTableItemData.SpeedTextBox.LostFocus += new System.EventHandler(this.SingleSpeedTextBoxXX_TextChanged);
@@ -430,7 +430,7 @@ namespace BioShakeControlTool {
 				singleTableItemData.TempTextBox = new System.Windows.Forms.TextBox();
 				singleTableItemData.TempTextBox.Anchor = System.Windows.Forms.AnchorStyles.None;
 				singleTableItemData.TempTextBox.Location = new System.Drawing.Point(428, 41);
-				singleTableItemData.TempTextBox.Name = "" + SingleTempTextBoxName + i;
+				singleTableItemData.TempTextBox.Name = SingleTempTextBoxName + i;
 				singleTableItemData.TempTextBox.Size = new System.Drawing.Size(50, 20);
 				singleTableItemData.TempTextBox.TabIndex = 17;
 				singleTableItemData.TempTextBox.LostFocus += new System.EventHandler(this.SingleTemperatureTextBoxXX_TextChanged);
@@ -446,7 +446,7 @@ namespace BioShakeControlTool {
 				singleTableItemData.ElmButton = new System.Windows.Forms.Button();
 				singleTableItemData.ElmButton.Anchor = System.Windows.Forms.AnchorStyles.None;
 				singleTableItemData.ElmButton.Location = new System.Drawing.Point(502, 39);
-				singleTableItemData.ElmButton.Name = "" + SingleElmButtonName + i;
+				singleTableItemData.ElmButton.Name = SingleElmButtonName + i;
 				singleTableItemData.ElmButton.Size = new System.Drawing.Size(75, 23);
 				singleTableItemData.ElmButton.TabIndex = 14;
 				singleTableItemData.ElmButton.Text = "lock | unlock";
@@ -458,15 +458,15 @@ namespace BioShakeControlTool {
 					// GUI_Lock in orange-red. State 2 and any other value show "Error" with the
 					// button disabled, so clicks on it do nothing.
 					switch(elmState) {
-						case 1:	// 0x1
+						case 1:
 							singleTableItemData.ElmButton.Text = GUI_Unlock;
 							singleTableItemData.ElmButton.BackColor = SystemColors.Control;
 							break;
-						case 3:	// 0x3
+						case 3:
 							singleTableItemData.ElmButton.Text = GUI_Lock;
 							singleTableItemData.ElmButton.BackColor = Color.OrangeRed;
 							break;
-						case 2:	// 0x2
+						case 2:
 						default:
 							singleTableItemData.ElmButton.Text = "Error";
 		  					singleTableItemData.ElmButton.BackColor = Color.OrangeRed;
@@ -483,7 +483,7 @@ namespace BioShakeControlTool {
 				singleTableItemData.ShakeActualSpeedLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
 				singleTableItemData.ShakeActualSpeedLabel.AutoSize = true;
 				singleTableItemData.ShakeActualSpeedLabel.Location = new System.Drawing.Point(3, 8);
-				singleTableItemData.ShakeActualSpeedLabel.Name = "" + SingleShakeIstLabel + i;
+				singleTableItemData.ShakeActualSpeedLabel.Name = SingleShakeIstLabelName + i;
 				singleTableItemData.ShakeActualSpeedLabel.Size = new System.Drawing.Size(10, 13);
 				singleTableItemData.ShakeActualSpeedLabel.TabIndex = 21;
 				
@@ -530,7 +530,7 @@ namespace BioShakeControlTool {
 					// Only shake state 3 is treated as idle and offers GUI_Start. Every other
 					// state is shown as running and offers GUI_Stop.
 					switch(shakeState) {
-						case 3:	// 0x3
+						case 3:
 							singleTableItemData.ShakeButton.Text = GUI_Start;
 							singleTableItemData.ShakeButton.BackColor = SystemColors.Control;
 							break;
@@ -565,7 +565,7 @@ namespace BioShakeControlTool {
 				singleTableItemData.TempButton = new System.Windows.Forms.Button();
 				singleTableItemData.TempButton.Anchor = System.Windows.Forms.AnchorStyles.Right;
 				singleTableItemData.TempButton.Location = new System.Drawing.Point(72, 3);
-				singleTableItemData.TempButton.Name = "" + SingleTempButtonName + i;
+				singleTableItemData.TempButton.Name = SingleTempButtonName + i;
 				singleTableItemData.TempButton.Size = new System.Drawing.Size(75, 23);
 				singleTableItemData.TempButton.TabIndex = 19;
 				singleTableItemData.TempButton.Text = "start | stop";
@@ -610,7 +610,7 @@ namespace BioShakeControlTool {
 			int row = 1;
 			// Keys are sorted because Hashtable order is arbitrary. Table row n then always shows
 			// device n.
-			foreach (int key in System.Linq.Enumerable.OrderBy(System.Linq.Enumerable.Cast<int>(singleTableElements.Keys), x => x)) {
+			foreach (int key in singleTableElements.Keys.Cast<int>().OrderBy(x => x)) {
 				// This method runs on the init worker thread, so every change to tableLayoutPanel1
 				// is marshalled through InvokeIfRequired.
 				SerialCommunicationWorker.InvokeIfRequired(tableLayoutPanel1, delegate {
@@ -1467,7 +1467,7 @@ namespace BioShakeControlTool {
 		    priorityQueueData01.Clear();
 		    priorityQueueData01.Priority = 1;
 		    // The request carries the global box text after any clamping above.
-		    priorityQueueData01.Request = DaisyChainCommand_Global_Shake_Set + globalSpeedTextBox.Text.ToString();
+		    priorityQueueData01.Request = DaisyChainCommand_Global_Shake_Set + globalSpeedTextBox.Text;
 			
 		    Monitor.Enter(communicationQueue);
 			communicationQueue.Enqueue(priorityQueueData01);
