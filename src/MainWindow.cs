@@ -888,7 +888,7 @@ namespace BioShakeControlTool {
 						
 						// Sending two single commands to specific shaker (shake speed and shake start)!
 						
-						string requestShakeAcceleration = "@" + letter + "ssts" + singleTableItemData.SpeedTextBox.Text;
+						string requestShakeSpeed = "@" + letter + "ssts" + singleTableItemData.SpeedTextBox.Text;
 						
 						string requestShakeStart;
 						// A time of 0 sends a plain start. Otherwise the time is converted to
@@ -903,7 +903,7 @@ namespace BioShakeControlTool {
 						PriorityQueueData priorityQueueData01 = new PriorityQueueData();
 						PriorityQueueData priorityQueueData02 = new PriorityQueueData();
 						priorityQueueData01.Priority = 1;
-						priorityQueueData01.Request = requestShakeAcceleration;
+						priorityQueueData01.Request = requestShakeSpeed;
 						priorityQueueData02.Priority = 2;
 						priorityQueueData02.Request = requestShakeStart;
 
@@ -1437,10 +1437,10 @@ namespace BioShakeControlTool {
 					
 					// Copied to every supported row after clamping. Rows without shake support are
 					// forced to "0" and disabled.
-					string shakeTimeString = globalSpeedTextBox.Text;
-					if(shakeTimeString != null && !(shakeTimeString.Equals(string.Empty))) {
+					string shakeSpeedString = globalSpeedTextBox.Text;
+					if(shakeSpeedString != null && !(shakeSpeedString.Equals(string.Empty))) {
 						try {
-							shakeSpeed = Convert.ToInt32(shakeTimeString);
+							shakeSpeed = Convert.ToInt32(shakeSpeedString);
 							if(shakeSpeed < 200) {
 								shakeSpeed = 200;
 								globalSpeedTextBox.Text = shakeSpeed.ToString();

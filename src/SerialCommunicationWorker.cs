@@ -63,7 +63,7 @@ namespace BioShakeControlTool
                     {
                         if (pqd.Request.Equals("@0getShakeActualSpeed"))
                         {
-                            char[] charsToTrim = { ',' };
+                            char[] delimiterChar = { ',' };
                             BSSerialPort.sendData(serial, pqd.Request);
                             pqd.Response = BSSerialPort.readDataWithDetectionOfEnd(serial);
                             // A null reply means no complete answer arrived. The request is
@@ -75,7 +75,7 @@ namespace BioShakeControlTool
                                 restoreDataInQueueAfterCommError(serial, queue, pqd);
                                 continue;
                             }
-                            String[] resultList = pqd.Response.Split(charsToTrim);
+                            String[] resultList = pqd.Response.Split(delimiterChar);
                             foreach (String resultString in resultList)
                             {
                                 String result = resultString.Trim();
@@ -110,7 +110,7 @@ namespace BioShakeControlTool
                         }
                         else if (pqd.Request.Equals("@0getShakeRemainingTime"))
                         {
-                            char[] charsToTrim = { ',' };
+                            char[] delimiterChar = { ',' };
                             BSSerialPort.sendData(serial, pqd.Request);
                             pqd.Response = BSSerialPort.readDataWithDetectionOfEnd(serial);
                             if (pqd.Response == null)
@@ -119,7 +119,7 @@ namespace BioShakeControlTool
                                 restoreDataInQueueAfterCommError(serial, queue, pqd);
                                 continue;
                             }
-                            String[] resultList = pqd.Response.Split(charsToTrim);
+                            String[] resultList = pqd.Response.Split(delimiterChar);
                             foreach (String resultString in resultList)
                             {
                                 String result = resultString.Trim();
@@ -145,7 +145,7 @@ namespace BioShakeControlTool
                         }
                         else if (pqd.Request.Equals("@0getShakeState"))
                         {
-                            char[] charsToTrim = { ',' };
+                            char[] delimiterChar = { ',' };
                             BSSerialPort.sendData(serial, pqd.Request);
                             pqd.Response = BSSerialPort.readDataWithDetectionOfEnd(serial);
                             if (pqd.Response == null)
@@ -154,7 +154,7 @@ namespace BioShakeControlTool
                                 restoreDataInQueueAfterCommError(serial, queue, pqd);
                                 continue;
                             }
-                            String[] resultList = pqd.Response.Split(charsToTrim);
+                            String[] resultList = pqd.Response.Split(delimiterChar);
                             foreach (String resultString in resultList)
                             {
                                 String result = resultString.Trim();
@@ -194,7 +194,7 @@ namespace BioShakeControlTool
                         }
                         else if (pqd.Request.Equals("@0getTempActual"))
                         {
-                            char[] charsToTrim = { ',' };
+                            char[] delimiterChar = { ',' };
                             BSSerialPort.sendData(serial, pqd.Request);
                             pqd.Response = BSSerialPort.readDataWithDetectionOfEnd(serial);
                             if (pqd.Response == null)
@@ -203,7 +203,7 @@ namespace BioShakeControlTool
                                 restoreDataInQueueAfterCommError(serial, queue, pqd);
                                 continue;
                             }
-                            String[] resultList = pqd.Response.Split(charsToTrim);
+                            String[] resultList = pqd.Response.Split(delimiterChar);
                             foreach (String resultString in resultList)
                             {
                                 String result = resultString.Trim();
@@ -226,7 +226,7 @@ namespace BioShakeControlTool
                         }
                         else if (pqd.Request.Equals("@0getElmState"))
                         {
-                            char[] charsToTrim = { ',' };
+                            char[] delimiterChar = { ',' };
                             BSSerialPort.sendData(serial, pqd.Request);
                             pqd.Response = BSSerialPort.readDataWithDetectionOfEnd(serial);
                             if (pqd.Response == null)
@@ -235,7 +235,7 @@ namespace BioShakeControlTool
                                 restoreDataInQueueAfterCommError(serial, queue, pqd);
                                 continue;
                             }
-                            String[] resultList = pqd.Response.Split(charsToTrim);
+                            String[] resultList = pqd.Response.Split(delimiterChar);
                             foreach (String resultString in resultList)
                             {
                                 String result = resultString.Trim();
@@ -673,7 +673,7 @@ namespace BioShakeControlTool
                 // Counts are rebuilt on every pass from the button texts, so the buttons are the
                 // only record of each device's state. Devices whose button reads "unsupported" are
                 // left out of both numerator and denominator.
-                Int32 tableItemsWithOptionShakeElmOn = 0;
+                Int32 tableItemsWithOptionElmEnabled = 0;
                 Int32 tableItemsWithOptionShakeEnabled = 0;
                 Int32 tableItemsWithOptionTempEnabled = 0;
                 Int32 tableItemsWithOptionElmOn = 0;
@@ -688,7 +688,7 @@ namespace BioShakeControlTool
                         {
                             tableItemsWithOptionElmOn++;
                         }
-                        tableItemsWithOptionShakeElmOn++;
+                        tableItemsWithOptionElmEnabled++;
                     }
                     if (!((SingleTableItemData)entry.Value).ShakeButton.Text.Equals("unsupported"))
                     {
@@ -715,7 +715,7 @@ namespace BioShakeControlTool
                 // gives "stop". With no supported devices the ratio is 0/0, which is NaN in
                 // floating point, so the comparison is false and the second text is chosen.
                 Double avgShakeMode = (Double)tableItemsWithOptionShakeOn / (Double)tableItemsWithOptionShakeEnabled;
-                Double avgElmMode = (Double)tableItemsWithOptionElmOn / (Double)tableItemsWithOptionShakeElmOn;
+                Double avgElmMode = (Double)tableItemsWithOptionElmOn / (Double)tableItemsWithOptionElmEnabled;
                 Double avgTempMode = (Double)tableItemsWithOptionTempOn / (Double)tableItemsWithOptionTempEnabled;
                 if (avgShakeMode > 0.5)
                 {
