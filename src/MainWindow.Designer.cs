@@ -546,7 +546,7 @@ namespace BioShakeControlTool
             this.SingleSpeedTextBox01.Name = "SingleSpeedTextBox01";
             this.SingleSpeedTextBox01.Size = new System.Drawing.Size(50, 20);
             this.SingleSpeedTextBox01.TabIndex = 12;
-            this.SingleSpeedTextBox01.LostFocus += new System.EventHandler(this.SingleSpeedTextBoxXX_TextChanged);
+            this.SingleSpeedTextBox01.LostFocus += new System.EventHandler(this.SingleSpeedTextBoxXX_LostFocus);
             // 
             // SingleTimeTextBox01
             // 
@@ -555,7 +555,7 @@ namespace BioShakeControlTool
             this.SingleTimeTextBox01.Name = "SingleTimeTextBox01";
             this.SingleTimeTextBox01.Size = new System.Drawing.Size(50, 20);
             this.SingleTimeTextBox01.TabIndex = 13;
-            this.SingleTimeTextBox01.LostFocus += new System.EventHandler(this.SingleTimeTextBoxXX_TextChanged);
+            this.SingleTimeTextBox01.LostFocus += new System.EventHandler(this.SingleTimeTextBoxXX_LostFocus);
             // 
             // label13
             // 
@@ -611,7 +611,7 @@ namespace BioShakeControlTool
             this.SingleTemperatureTextBox01.Name = "SingleTemperatureTextBox01";
             this.SingleTemperatureTextBox01.Size = new System.Drawing.Size(50, 20);
             this.SingleTemperatureTextBox01.TabIndex = 17;
-            this.SingleTemperatureTextBox01.LostFocus += new System.EventHandler(this.SingleTemperatureTextBoxXX_TextChanged);
+            this.SingleTemperatureTextBox01.LostFocus += new System.EventHandler(this.SingleTemperatureTextBoxXX_LostFocus);
             // 
             // label17
             // 
@@ -823,7 +823,7 @@ namespace BioShakeControlTool
             this.globalTemperatureTextBox.Size = new System.Drawing.Size(50, 20);
             this.globalTemperatureTextBox.TabIndex = 2;
             this.globalTemperatureTextBox.Text = "25";
-            this.globalTemperatureTextBox.LostFocus += new System.EventHandler(this.GlobalTemperatureTextBox_TextChanged);
+            this.globalTemperatureTextBox.LostFocus += new System.EventHandler(this.GlobalTemperatureTextBox_LostFocus);
             // 
             // globalShakeButton
             // 
@@ -884,7 +884,7 @@ namespace BioShakeControlTool
             this.globalTimeTextBox.Size = new System.Drawing.Size(50, 20);
             this.globalTimeTextBox.TabIndex = 1;
             this.globalTimeTextBox.Text = "0";
-            this.globalTimeTextBox.LostFocus += new System.EventHandler(this.GlobalTimeTextBox_TextChanged);
+            this.globalTimeTextBox.LostFocus += new System.EventHandler(this.GlobalTimeTextBox_LostFocus);
             // 
             // label2
             // 
@@ -903,7 +903,7 @@ namespace BioShakeControlTool
             this.globalSpeedTextBox.Size = new System.Drawing.Size(50, 20);
             this.globalSpeedTextBox.TabIndex = 0;
             this.globalSpeedTextBox.Text = "500";
-            this.globalSpeedTextBox.LostFocus += new System.EventHandler(this.GlobalSpeedTextBox_TextChanged);
+            this.globalSpeedTextBox.LostFocus += new System.EventHandler(this.GlobalSpeedTextBox_LostFocus);
             // 
             // tabPage2
             // 

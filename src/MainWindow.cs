@@ -409,7 +409,7 @@ namespace BioShakeControlTool {
 				singleTableItemData.SpeedTextBox.Name = SingleSpeedTextBoxName + i;
 				singleTableItemData.SpeedTextBox.Size = new System.Drawing.Size(50, 20);
 				singleTableItemData.SpeedTextBox.TabIndex = 12;
-				singleTableItemData.SpeedTextBox.LostFocus += new System.EventHandler(this.SingleSpeedTextBoxXX_TextChanged);
+				singleTableItemData.SpeedTextBox.LostFocus += new System.EventHandler(this.SingleSpeedTextBoxXX_LostFocus);
 				if(singleTableItemData.SupportedShakeFunction) {
 					singleTableItemData.SpeedTextBox.Text = globalSpeedTextBox.Text;
 				}
@@ -424,7 +424,7 @@ namespace BioShakeControlTool {
 				singleTableItemData.TimeTextBox.Name = "SingleTimeTextBox" + i;
 				singleTableItemData.TimeTextBox.Size = new System.Drawing.Size(50, 20);
 				singleTableItemData.TimeTextBox.TabIndex = 13;
-				singleTableItemData.TimeTextBox.LostFocus += new System.EventHandler(this.SingleTimeTextBoxXX_TextChanged);
+				singleTableItemData.TimeTextBox.LostFocus += new System.EventHandler(this.SingleTimeTextBoxXX_LostFocus);
 				singleTableItemData.TimeTextBox.Text = globalTimeTextBox.Text;
 				
 				singleTableItemData.TempTextBox = new System.Windows.Forms.TextBox();
@@ -433,7 +433,7 @@ namespace BioShakeControlTool {
 				singleTableItemData.TempTextBox.Name = SingleTempTextBoxName + i;
 				singleTableItemData.TempTextBox.Size = new System.Drawing.Size(50, 20);
 				singleTableItemData.TempTextBox.TabIndex = 17;
-				singleTableItemData.TempTextBox.LostFocus += new System.EventHandler(this.SingleTemperatureTextBoxXX_TextChanged);
+				singleTableItemData.TempTextBox.LostFocus += new System.EventHandler(this.SingleTemperatureTextBoxXX_LostFocus);
 				if(singleTableItemData.SupportedTempFunction) {
 					singleTableItemData.TempTextBox.Text = globalTemperatureTextBox.Text;
 					singleTableItemData.TempTextBox.Enabled = true;
@@ -1287,7 +1287,7 @@ namespace BioShakeControlTool {
 			// GUI_END
 		}
 		
-		private void SingleSpeedTextBoxXX_TextChanged(object sender, EventArgs e) {
+		private void SingleSpeedTextBoxXX_LostFocus(object sender, EventArgs e) {
 			PriorityQueueData priorityQueueData01 = new PriorityQueueData();
 			priorityQueueData01.Priority = 1;
 			
@@ -1332,13 +1332,13 @@ namespace BioShakeControlTool {
 			}
 		}
 		
-		private void SingleTimeTextBoxXX_TextChanged(object sender, EventArgs e) {
+		private void SingleTimeTextBoxXX_LostFocus(object sender, EventArgs e) {
 			if(sender is TextBox) {
 				parsingTimeValueForm((TextBox) sender);
 			}
 		}
 		
-		private void SingleTemperatureTextBoxXX_TextChanged(object sender, EventArgs e) {
+		private void SingleTemperatureTextBoxXX_LostFocus(object sender, EventArgs e) {
 			PriorityQueueData priorityQueueData01 = new PriorityQueueData();
 			priorityQueueData01.Priority = 1;
 			double tempValue = 0;
@@ -1427,7 +1427,7 @@ namespace BioShakeControlTool {
 		/// The clamp runs inside the per-device loop. With no device rows, the global text is sent
 		/// unchanged.
 		/// </summary>
-		private void GlobalSpeedTextBox_TextChanged(object sender, EventArgs e) {
+		private void GlobalSpeedTextBox_LostFocus(object sender, EventArgs e) {
 			PriorityQueueData priorityQueueData01 = new PriorityQueueData();
 			priorityQueueData01.Priority = 1;
 			// GUI
@@ -1474,7 +1474,7 @@ namespace BioShakeControlTool {
 			Monitor.Exit(communicationQueue);
 		}
 		
-		private void GlobalTimeTextBox_TextChanged(object sender, EventArgs e) {
+		private void GlobalTimeTextBox_LostFocus(object sender, EventArgs e) {
 			if(sender is TextBox) {
 				parsingTimeValueForm((TextBox) sender);
 			}
@@ -1490,7 +1490,7 @@ namespace BioShakeControlTool {
 		/// The value is clamped and copied into the rows, but nothing is sent. Unparsable text
 		/// counts as 0 and is left in the box unchanged.
 		/// </summary>
-		private void GlobalTemperatureTextBox_TextChanged(object sender, EventArgs e) {
+		private void GlobalTemperatureTextBox_LostFocus(object sender, EventArgs e) {
 			// GUI
 			double globalTemp = 0;
 			try {
@@ -1826,7 +1826,7 @@ namespace BioShakeControlTool {
 			
 			// With a null sender the parsing step is skipped, and only the copy into the rows
 			// happens.
-			GlobalTimeTextBox_TextChanged(null, null);
+			GlobalTimeTextBox_LostFocus(null, null);
 		}
 		
 		private void timer2_Tick(object sender, EventArgs e) {
