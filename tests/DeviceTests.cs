@@ -5,7 +5,7 @@ using Xunit;
 namespace BioShakeControlTool.Tests
 {
 	/// <summary>
-	/// J4, J7 to J15: the buttons, global and per row, the fields and the polled values.
+	/// The buttons, global and per row, the fields and the polled values.
 	/// </summary>
 	public class DeviceTests
 	{

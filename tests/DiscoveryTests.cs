@@ -7,7 +7,7 @@ using Xunit;
 namespace BioShakeControlTool.Tests
 {
 	/// <summary>
-	/// J3, J5, J6, J20: the port list, opening the chain, its error paths, and closing it.
+	/// The port list, opening the chain, its error paths, and closing it.
 	/// </summary>
 	public class DiscoveryTests
 	{

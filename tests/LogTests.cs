@@ -7,7 +7,7 @@ using Xunit;
 namespace BioShakeControlTool.Tests
 {
 	/// <summary>
-	/// J16 to J19: manual commands, the log, printing it, and the About dialog.
+	/// Manual commands, the log, printing it, and the About dialog.
 	/// </summary>
 	public class LogTests
 	{

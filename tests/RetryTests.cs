@@ -5,7 +5,7 @@ using Xunit;
 namespace BioShakeControlTool.Tests
 {
 	/// <summary>
-	/// J21: a request without a reply goes back into the queue.
+	/// A request without a reply goes back into the queue.
 	/// </summary>
 	public class RetryTests
 	{
